@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class CameraMotionScript : MonoBehaviour {
+
+	public Vector3 position = new Vector3();
+	public Vector3 rotation = new Vector3();
+	public float positionSpeed = .3f;
+	public float rotationSpeed = 2;
+
+	bool start;
+	// Use this for initialization
+	void Start () 
+	{
+		start = true;
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		if (start) 
+		{
+			// Each frame closes positionSpeed*deltaTime of the distance. Rotation does the same on
+			// Euler angles as read back from the transform.
+			gameObject.transform.position = Vector3.Lerp (gameObject.transform.position , position, Time.deltaTime * positionSpeed);
+			Quaternion rotationquat = Quaternion.Euler(Vector3.Lerp
+			                                           (gameObject.transform.rotation.eulerAngles, rotation,Time.deltaTime * rotationSpeed));
+			gameObject.transform.rotation = rotationquat;
+
+		}
+	}
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+
+/// <summary>
+/// Animates the current level's marker like a coin spinning, by shrinking and regrowing its width.
+/// </summary>
+public class checkForLevel : MonoBehaviour
+{
+    public int level = 0;
+    private dbAccess db;
+    private int stars;
+    private int score;
+    private bool isThisCurrent;
+    private GameObject marker;
+    private float markerOffsetX;
+    private bool markerRotation= true;
+
+    void Update()
+    {
+        if (isThisCurrent)
+        {
+            if (markerRotation)
+            {
+                Rect map = marker.guiTexture.pixelInset;
+                map.width = Mathf.Lerp(map.width, 0f, Time.deltaTime * 5);
+                // Recentring on markerOffsetX keeps the marker turning in place rather than about
+                // its left edge.
+                map.x = markerOffsetX - (map.width / 2);
+                if (map.width < 5f )
+                {
+                    markerRotation = false;
+                }
+                marker.guiTexture.pixelInset = map;
+            }
+            else
+            {
+                Rect map = marker.guiTexture.pixelInset;
+                // The marker grows back toward 40 pixels; it snaps at 39.8 because Lerp never
+                // quite reaches 40.
+                map.width = Mathf.Lerp(map.width, 40f, Time.deltaTime * 5);
+                map.x = markerOffsetX - (map.width / 2);
+                if (map.width > 39.8f )
+                {
+                    map.width = 40f;
+                    markerRotation = true;
+                }
+                marker.guiTexture.pixelInset = map;
+            }
+
+
+        }
+
+    }
+
+}

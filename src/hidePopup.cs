@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class hidePopup : MonoBehaviour
+{
+	// Use this for initialization
+	void Start () 
+	{
+		// Start runs only once, so showing the popup later sticks.
+		this.gameObject.SetActive(false);
+	}
+}
