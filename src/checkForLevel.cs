@@ -14,6 +14,20 @@ public class checkForLevel : MonoBehaviour
     private float markerOffsetX;
     private bool markerRotation= true;
 
+    void Start()
+    {
+        // This marker is current when it has no score yet and the level before it has one.
+        db = GetComponent<dbAccess>();
+        db.OpenDB();
+        int previousStars, previousScore;
+        db.getLevelStatus(level, out stars, out score);
+        db.getLevelStatus(level - 1, out previousStars, out previousScore);
+        db.CloseDB();
+        isThisCurrent = score == 0 && (level == 1 || previousScore != 0);
+        marker = gameObject;
+        markerOffsetX = marker.guiTexture.pixelInset.x + marker.guiTexture.pixelInset.width / 2;
+    }
+
     void Update()
     {
         if (isThisCurrent)

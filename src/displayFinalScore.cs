@@ -108,4 +108,10 @@ public partial class displayFinalScore : MonoBehaviour {
 		startCounting = true;
 
 	}
+
+	// Stars start hidden; showing one lets its GuiPopOutScript pop it out.
+	void displayStar (GUITexture star)
+	{
+		star.gameObject.SetActive (true);
+	}
 }
