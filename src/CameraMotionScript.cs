@@ -19,11 +19,11 @@ public class CameraMotionScript : MonoBehaviour {
 	{
 		if (start) 
 		{
-			// Each frame closes positionSpeed*deltaTime of the distance. Rotation does the same on
-			// Euler angles as read back from the transform.
+			// Each frame closes positionSpeed*deltaTime of the distance. Rotation does the same from
+			// the transform's rotation to the set angles.
 			gameObject.transform.position = Vector3.Lerp (gameObject.transform.position , position, Time.deltaTime * positionSpeed);
-			Quaternion rotationquat = Quaternion.Euler(Vector3.Lerp
-			                                           (gameObject.transform.rotation.eulerAngles, rotation,Time.deltaTime * rotationSpeed));
+			Quaternion rotationquat = Quaternion.Lerp
+			                                           (gameObject.transform.rotation, Quaternion.Euler(rotation),Time.deltaTime * rotationSpeed);
 			gameObject.transform.rotation = rotationquat;
 
 		}

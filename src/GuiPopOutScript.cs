@@ -48,5 +48,8 @@ public class GuiPopOutScript : MonoBehaviour {
 	/// </summary>
 	void OnEnable () {
 		popOut = true; //triggers popping
+		if (ActualSize.width > 0) { //enabled again after Start: collapse so it pops out anew
+			guiTexture.pixelInset = new Rect(xOffset,yOffset,0,0);
+		}
 	}
 }

@@ -23,7 +23,7 @@ public class HoverScript : MonoBehaviour {
 		if (Step > 999999) { // Avoid too big float value
 			Step = 1;
 		}
-		transform.Translate(positionX , Mathf.Sin(Step) * range + positionY, positionZ);
+		transform.position = new Vector3(positionX , Mathf.Sin(Step) * range + positionY, positionZ);
 	}
 
 }

@@ -57,6 +57,8 @@ public class touchHandlerForButtons : MonoBehaviour {
 	
 	void checkTouch ()
 	{
+		//cleared once a frame, so any touch on the texture keeps it pressed.
+		touchActive = false;
 		//taking array or a list of the various touches that have happened so far.
 		foreach( Touch touch in Input.touches)
 		{
@@ -115,12 +117,6 @@ public class touchHandlerForButtons : MonoBehaviour {
 				audioSource.Play ();
 				tapPlaying = true;
 			}
-		}
-		else
-		{
-			// A touch elsewhere clears touchActive. With several fingers, the last one processed
-			// decides.
-			touchActive = false;
 		}
 	}
 	

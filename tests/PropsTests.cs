@@ -148,17 +148,20 @@ public class PropsTests : SceneTest
     [Fact]
     public void HoverBobsUpAndDown()
     {
-        HoverScript hover = Make<HoverScript>("Pickup");
-        float low = 0, high = 0;
+        GameObject pickup = new GameObject("Pickup");
+        pickup.transform.position = new Vector3(3, 2, 1);
+        HoverScript hover = pickup.AddComponent<HoverScript>();
+        float low = 2, high = 2;
         for (int i = 0; i < 1300; i++)
         {
             Engine.Frame();
             low = Math.Min(low, hover.transform.position.y);
             high = Math.Max(high, hover.transform.position.y);
         }
-        Assert.InRange(low, -0.01f, 0);
-        Assert.InRange(high, 0.9f, 1.01f);
-        Assert.True(hover.transform.position.y < 0.2f);
+        Assert.Equal(2 - hover.range, low, 4);
+        Assert.Equal(2 + hover.range, high, 4);
+        Assert.Equal(3, hover.transform.position.x);
+        Assert.Equal(1, hover.transform.position.z);
     }
 
     [Fact]
@@ -166,7 +169,7 @@ public class PropsTests : SceneTest
     {
         CameraMotionScript camera = Make<CameraMotionScript>("Camera");
         camera.position = new Vector3(0, 5, -10);
-        camera.rotation = new Vector3(30, 45, 0);
+        camera.rotation = new Vector3(30, -45, 0);
         Frames(2000);
         Assert.Equal(5, camera.transform.position.y, 2);
         Assert.Equal(-10, camera.transform.position.z, 2);

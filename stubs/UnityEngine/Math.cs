@@ -66,25 +66,6 @@ namespace UnityEngine
                 (float)(cy * cx * sz - sy * sx * cz), (float)(cy * cx * cz + sy * sx * sz));
         }
 
-        /// <summary>The Euler angles of Euler, each in 0 to 360 degrees.</summary>
-        public Vector3 eulerAngles
-        {
-            get
-            {
-                double sinX = Math.Max(-1, Math.Min(1, 2 * (w * x - y * z)));
-                double ax = Math.Asin(sinX);
-                double ay = Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y));
-                double az = Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z));
-                return new Vector3(Degrees(ax), Degrees(ay), Degrees(az));
-            }
-        }
-
-        static float Degrees(double radians)
-        {
-            double degrees = radians * 180 / Math.PI;
-            return (float)(degrees < 0 ? degrees + 360 : degrees);
-        }
-
         /// <summary>Component-wise interpolation, t clamped to 0..1, normalized.</summary>
         public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
         {
@@ -92,13 +73,6 @@ namespace UnityEngine
             Quaternion q = new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t);
             float length = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
             return new Quaternion(q.x / length, q.y / length, q.z / length, q.w / length);
-        }
-
-        public static Vector3 operator *(Quaternion q, Vector3 v)
-        {
-            // v + 2w(q x v) + 2 q x (q x v)
-            float tx = 2 * (q.y * v.z - q.z * v.y), ty = 2 * (q.z * v.x - q.x * v.z), tz = 2 * (q.x * v.y - q.y * v.x);
-            return new Vector3(v.x + q.w * tx + q.y * tz - q.z * ty, v.y + q.w * ty + q.z * tx - q.x * tz, v.z + q.w * tz + q.x * ty - q.y * tx);
         }
     }
 

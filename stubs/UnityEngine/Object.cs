@@ -164,12 +164,5 @@ namespace UnityEngine
 
         // Objects here have no parents, so local and world position are the same.
         public Vector3 localPosition { get { return position; } set { position = value; } }
-
-        /// <summary>Moves along the object's own axes.</summary>
-        public void Translate(float x, float y, float z)
-        {
-            Vector3 step = rotation * new Vector3(x, y, z);
-            position = new Vector3(position.x + step.x, position.y + step.y, position.z + step.z);
-        }
     }
 }
