@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 3: level 1 built and played by the example's own code.</summary>
+/// <summary>Level 1 built and played by the example's own code.</summary>
 public class LevelTests : SceneTest
 {
     static int[] Saved(int level)

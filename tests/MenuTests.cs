@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 4 to 13 and 22: the map, the menus, calibration and the splash.</summary>
+/// <summary>The map, the menus, calibration and the splash.</summary>
 public class MenuTests : SceneTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 14 to 21: music, level props, effects and credits.</summary>
+/// <summary>Music, level props, effects and credits.</summary>
 public class PropsTests : SceneTest
 {
     static AudioSource Music(AudioClip clip)
