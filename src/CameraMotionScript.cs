@@ -22,9 +22,7 @@ public class CameraMotionScript : MonoBehaviour {
 			// Each frame closes positionSpeed*deltaTime of the distance. Rotation does the same from
 			// the transform's rotation to the set angles.
 			gameObject.transform.position = Vector3.Lerp (gameObject.transform.position , position, Time.deltaTime * positionSpeed);
-			Quaternion rotationquat = Quaternion.Lerp
-			                                           (gameObject.transform.rotation, Quaternion.Euler(rotation),Time.deltaTime * rotationSpeed);
-			gameObject.transform.rotation = rotationquat;
+			gameObject.transform.rotation = Quaternion.Lerp (gameObject.transform.rotation, Quaternion.Euler (rotation), Time.deltaTime * rotationSpeed);
 
 		}
 	}

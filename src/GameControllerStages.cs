@@ -65,7 +65,7 @@ public class GameControllerStages : MonoBehaviour {
 	public void otherMethodOfGameOver (Collider collidingObject)
 	{
 		particleSystem.Stop ();
-		Destroy (collidingObject.gameObject);;
+		Destroy (collidingObject.gameObject);
 		gameover = true;
 		// displayFinalScore divides this by maxTime. With its default of 60 the ratio is above 1,
 		// so the score clamps to 0 and a fall saves nothing.

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class displayFinalScore : MonoBehaviour {
+public class displayFinalScore : MonoBehaviour {
 
 	public float divider1 = 1;
 	public float divider2 = 0.75f;

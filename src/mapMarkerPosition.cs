@@ -24,13 +24,10 @@ public class mapMarkerPosition : MonoBehaviour {
         y *= map.pixelInset.height;
 
         //Total Pos Here
-        float s = guiTexture.pixelInset.x + x;
-        float a = guiTexture.pixelInset.y + y;
-        pos.x = s;
-        pos.y = a;
+        pos.x += x;
+        pos.y += y;
         guiTexture.pixelInset = pos;
         // The z value of 4 sets the draw order among the GUITextures.
-        Vector3 offset = new Vector3(0.5f, 0.5f, 4);
-        transform.position = offset;
+        transform.position = new Vector3(0.5f, 0.5f, 4);
     }
 }

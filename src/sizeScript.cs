@@ -5,15 +5,13 @@ public class sizeScript : MonoBehaviour {
 
 	void Awake () {
         // 1048x700 is the map's design size and sets the aspect ratio used below.
-        Rect pI = new Rect(0, 0, 1048, 700);
-        guiTexture.pixelInset = pI;
+        guiTexture.pixelInset = new Rect(0, 0, 1048, 700);
         float targetHeight = Screen.height;
         // Width is kept in proportion to screen height: with a 700-pixel-high screen, width is
         // 1048.
         float targetWidHeight = (targetHeight * guiTexture.pixelInset.width) / guiTexture.pixelInset.height;
         // A negative half-size inset centres the map on its transform.
-        Rect bi = new Rect(((targetWidHeight * -1f) / 2), ((targetHeight * -1f) / 2), targetWidHeight, targetHeight);
-        guiTexture.pixelInset = bi;
+        guiTexture.pixelInset = new Rect(-targetWidHeight / 2, -targetHeight / 2, targetWidHeight, targetHeight);
         // Markers are placed only after the map size is final, because their offsets scale with
         // it.
         foreach (var Obj in mapMarkers) 
