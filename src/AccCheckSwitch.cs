@@ -70,22 +70,22 @@ public class AccCheckSwitch : MonoBehaviour
     /// </summary>
     void toggleView()
     {
-        Color newC = background.color;
+        Color backgroundC = background.color;
         Color caliberatorC = caliberator.color;
         Color xParC = caliberator_x.color;
         Color yParC = caliberator_y.color;
         Color guiC = gui.material.color;
-        float newColor = 0f;
+        float alpha = 0f;
         if (shouldSwitch)
-            newColor = 1f;
+            alpha = 1f;
         else
-            newColor = 0f;
-        newC.a = newColor;
-        caliberatorC.a = newColor;
-        xParC.a = newColor;
-        yParC.a = newColor;
-        guiC.a = newColor;
-        background.color = newC;
+            alpha = 0f;
+        backgroundC.a = alpha;
+        caliberatorC.a = alpha;
+        xParC.a = alpha;
+        yParC.a = alpha;
+        guiC.a = alpha;
+        background.color = backgroundC;
         caliberator.color = caliberatorC;
         caliberator_x.color = xParC;
         caliberator_y.color = yParC;

@@ -32,15 +32,14 @@ public class PlayerController : MonoBehaviour {
 			Quaternion sourceRotation = rigidbody.transform.rotation;
 			//taking the current rotation of the objhect
 
-			Vector3 temp;
-			temp = new Vector3 ();
+			Vector3 tilt = new Vector3 ();
 
 			// Device y acceleration drives the z component, and x is negated for the x component.
-			temp.z = Input.acceleration.y;
-			temp.x = -1 * Input.acceleration.x;
+			tilt.z = Input.acceleration.y;
+			tilt.x = -1 * Input.acceleration.x;
 			//using the accelerometer of the device
 
-			Quaternion destinationRotation = new Quaternion (temp.x, initialRotation.y, temp.z, 0);
+			Quaternion destinationRotation = new Quaternion (tilt.x, initialRotation.y, tilt.z, 0);
 			//giving the marker position based on the reading of the accelerometer.
 			
 			gameObject.rigidbody.transform.rotation = Quaternion.Lerp (sourceRotation, destinationRotation, speed * Time.deltaTime);

@@ -34,30 +34,30 @@ public class checkForLevel : MonoBehaviour
         {
             if (markerRotation)
             {
-                Rect map = marker.guiTexture.pixelInset;
-                map.width = Mathf.Lerp(map.width, 0f, Time.deltaTime * 5);
+                Rect inset = marker.guiTexture.pixelInset;
+                inset.width = Mathf.Lerp(inset.width, 0f, Time.deltaTime * 5);
                 // Recentring on markerOffsetX keeps the marker turning in place rather than about
                 // its left edge.
-                map.x = markerOffsetX - (map.width / 2);
-                if (map.width < 5f )
+                inset.x = markerOffsetX - (inset.width / 2);
+                if (inset.width < 5f )
                 {
                     markerRotation = false;
                 }
-                marker.guiTexture.pixelInset = map;
+                marker.guiTexture.pixelInset = inset;
             }
             else
             {
-                Rect map = marker.guiTexture.pixelInset;
+                Rect inset = marker.guiTexture.pixelInset;
                 // The marker grows back toward 40 pixels; it snaps at 39.8 because Lerp never
                 // quite reaches 40.
-                map.width = Mathf.Lerp(map.width, 40f, Time.deltaTime * 5);
-                map.x = markerOffsetX - (map.width / 2);
-                if (map.width > 39.8f )
+                inset.width = Mathf.Lerp(inset.width, 40f, Time.deltaTime * 5);
+                inset.x = markerOffsetX - (inset.width / 2);
+                if (inset.width > 39.8f )
                 {
-                    map.width = 40f;
+                    inset.width = 40f;
                     markerRotation = true;
                 }
-                marker.guiTexture.pixelInset = map;
+                marker.guiTexture.pixelInset = inset;
             }
 
 

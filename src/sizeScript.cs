@@ -9,9 +9,9 @@ public class sizeScript : MonoBehaviour {
         float targetHeight = Screen.height;
         // Width is kept in proportion to screen height: with a 700-pixel-high screen, width is
         // 1048.
-        float targetWidHeight = (targetHeight * guiTexture.pixelInset.width) / guiTexture.pixelInset.height;
+        float targetWidth = (targetHeight * guiTexture.pixelInset.width) / guiTexture.pixelInset.height;
         // A negative half-size inset centres the map on its transform.
-        guiTexture.pixelInset = new Rect(-targetWidHeight / 2, -targetHeight / 2, targetWidHeight, targetHeight);
+        guiTexture.pixelInset = new Rect(-targetWidth / 2, -targetHeight / 2, targetWidth, targetHeight);
         // Markers are placed only after the map size is final, because their offsets scale with
         // it.
         foreach (var Obj in mapMarkers) 
